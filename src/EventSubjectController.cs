@@ -31,14 +31,14 @@ namespace quaritor.Neptune
         }
 
         /// <summary>
-        /// Dispatches on the event's own TypeSubject. The exception built for a null subject is
-        /// never thrown, so a null value reaches the dictionary lookup below.
+        /// Dispatches on the event's own TypeSubject, and throws before any listener runs when it is
+        /// null.
         /// </summary>
         public void Invoke(T eevent)
         {
             if (eevent.TypeSubject == null)
             {
-                new Exception("EventSubjectController: TypeSubject is null");
+                throw new Exception("EventSubjectController: TypeSubject is null");
             }
             this.Invoke(eevent.TypeSubject, eevent);
         }

@@ -40,6 +40,17 @@ public class EventSubjectControllerTests
     }
 
     [Fact]
+    public void EventWithoutSubjectThrowsBeforeAnyListener()
+    {
+        _controller.AddOnEventListener(e => _calls.Add("all"));
+
+        var exception = Assert.Throws<Exception>(() => _controller.Invoke(new TestEvent(null!, "saved")));
+
+        Assert.Equal("EventSubjectController: TypeSubject is null", exception.Message);
+        Assert.Empty(_calls);
+    }
+
+    [Fact]
     public void InvokeWithTypeDispatchesOnTheGivenType()
     {
         _controller.AddOnEventListener<Item>("saved", e => _calls.Add("item"));
