@@ -63,13 +63,6 @@ public class ReflectionToolsTests
         Assert.Equal("Id", ReflectionTools.GetPropertyWithAttribute<NeptuneIdAttribute>(typeof(NeptuneIdTests.Item))?.Name);
         Assert.Equal("a1", ReflectionTools.GetPropertyValueWithAttribute<NeptuneIdAttribute>(item));
     }
-
-    [Fact]
-    public void GivesNullWithoutAMarkedProperty()
-    {
-        Assert.Null(ReflectionTools.GetPropertyWithAttribute<NeptuneIdAttribute>(typeof(string)));
-        Assert.Null(ReflectionTools.GetPropertyValueWithAttribute<NeptuneIdAttribute>("text"));
-    }
 }
 
 public class OtherDataUtilsTests

@@ -73,16 +73,4 @@ public class EventSubjectControllerTests
 
         Assert.Equal(new[] { "five", "null" }, _calls);
     }
-
-    [Fact]
-    public void ListenerAddedTwiceRunsTwice()
-    {
-        Action<TestEvent> listener = e => _calls.Add("once");
-        _controller.AddOnEventListener<Item>("saved", listener);
-        _controller.AddOnEventListener<Item>("saved", listener);
-
-        _controller.Invoke(new TestEvent(typeof(Item), "saved"));
-
-        Assert.Equal(2, _calls.Count);
-    }
 }

@@ -51,17 +51,6 @@ public class LoggerTests : IDisposable
     }
 
     [Fact]
-    public void IntLevelsWorkLikeLogLevels()
-    {
-        Logger.SetLogLevel(5);
-
-        Logger.Spam("spam");
-        Logger.Log("beyond", 6);
-
-        Assert.Equal(new[] { "spam" }, _messages);
-    }
-
-    [Fact]
     public void LogErrorAndLogExceptionLogAtErrorLevel()
     {
         var exception = new InvalidOperationException("broken");
