@@ -8,12 +8,10 @@ namespace quaritor.Neptune
         /// </summary>
         public static T Get<T>(object[] objs)
         {
-            T reference = default(T);
             foreach (var otherData in objs)
             {
                 if (otherData is not T) continue;
-                reference = (T)otherData;
-                return reference;
+                return (T)otherData;
             }
             return default;
         }
