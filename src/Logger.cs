@@ -8,7 +8,7 @@ public class Logger
     /// <summary>
     /// Level 0 lets only Critical messages through until SetLogLevel is called.
     /// </summary>
-    private static int _level = 0;
+    private static int _level = (int)LogLevel.Critical;
     public static int Level => _level;
     
     /// <summary>
@@ -34,7 +34,7 @@ public class Logger
     public static void Log(string message, int level = (int)LogLevel.Debug) {
         // Lower numbers mean more severe. With level 3 (Info), messages at 0 to 3 print, and Debug
         // (4) and Spam (5) are dropped.
-        if((level) > Level) return;
+        if(level > Level) return;
         LogMessage(message);
     }
 
